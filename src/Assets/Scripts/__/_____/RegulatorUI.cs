@@ -67,6 +67,7 @@ public class RegulatorUI : MonoBehaviour
     /// </summary>
     public void Exit()
     {
+        Application.Quit();
     }
     /// <summary>
     /// 跳转到设置界面

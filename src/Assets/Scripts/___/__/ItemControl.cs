@@ -75,6 +75,7 @@ public class ItemControl : MonoBehaviour
                 SoundControl.Instance.PlaySource(Sound.放下);
                 SoundControl.Instance.PlaySource(true);
                 targetRubbish.OpenVerdict(true);
+                ExpressionControl.Instance.MyExper = ExpressionType.对;
                 TimeUI.Instance.AddTime();
                 ScoreUI.Instance.AddSoure(1);
                 ChangeTheItem();
@@ -84,6 +85,7 @@ public class ItemControl : MonoBehaviour
                 SoundControl.Instance.PlaySource(Sound.放下);
                 SoundControl.Instance.PlaySource(false);
                 targetRubbish.OpenVerdict(false);
+                ExpressionControl.Instance.MyExper = ExpressionType.错;
                 BloodUI.Instance.MinusBlood();
                 ChangeTheItem();
             }
