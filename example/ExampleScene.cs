@@ -22,8 +22,6 @@ public static class ExampleScene
     public static void Build()
     {
         PlayerLoop.NewScene();
-        Screen.width = 1080;
-        Screen.height = 1920;
         var camera = New("Main Camera");
         camera.transform.localPosition = new Vector3(0, 0, -10);
         camera.AddComponent<CameraControle>().Ca = camera.AddComponent<Camera>();

@@ -421,7 +421,7 @@ namespace UnityEngine
         /// </summary>
         public static Object Load(string path)
         {
-            return new TextAsset { name = path, text = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", path + ".json")) };
+            return new TextAsset { text = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", path + ".json")) };
         }
     }
 
