@@ -11,7 +11,6 @@ public static class ExampleScene
 {
     private static GameObject[] panels;
     private static HomepageUI homepage;
-    private static Transform allFloat;
     private static readonly Dictionary<string, Vector3> binPixels = new Dictionary<string, Vector3>();
     // 空地：远离垃圾桶和物品的屏幕像素
     private static readonly Vector3 groundPixel = new Vector3(540, 1500, 0);
@@ -71,7 +70,7 @@ public static class ExampleScene
         }
 
         var floats = New("FloatControle").AddComponent<FloatControle>();
-        allFloat = floats.AllFloat = New("漂浮").transform;
+        floats.AllFloat = New("漂浮").transform;
         var pre = New("漂浮物", New("预制体", false)).AddComponent<Float>();
         pre.MySR = pre.gameObject.AddComponent<SpriteRenderer>();
         pre.SonSR = New("影子", pre.gameObject).AddComponent<SpriteRenderer>();
@@ -156,8 +155,8 @@ public static class ExampleScene
     /// </summary>
     public static string Show()
     {
-        string text = "[" + string.Join(" ", panels.Where(p => p.activeSelf).Select(p => p.name)) + "] 漂浮 " + allFloat.childCount;
-        if (panels[3].activeSelf)
+        string text = "[" + string.Join(" ", panels.Where(p => p.activeSelf).Select(p => p.name)) + "] 漂浮 " + FloatControle.Instance.AllFloat.childCount;
+        if (RegulatorUI.Instance.MyType == WindowType.InPlay)
         {
             int skips = SkipUI.Instance.PlanImage.Count(i => i.enabled);
             text += $" | {ItemControl.Instance.TargetItem.NameText.text} 分数 {ScoreUI.Instance.ScoreText.text} 生命 {BloodUI.Instance.BloodText.text} 时间 {TimeUI.Instance.ChangeImage.fillAmount * TimeUI.Instance.MaxTime:0} 跳过 {skips}";
@@ -170,7 +169,7 @@ public static class ExampleScene
         {
             text += " | 表情 " + ExpressionControl.Instance.Exper.GetComponent<SpriteRenderer>().sprite.name;
         }
-        if (panels[2].activeSelf)
+        if (PreviewUI.Instance.Content.activeSelf)
         {
             text += " | " + PreviewUI.Instance.ShowImage.sprite.name;
         }
