@@ -20,10 +20,8 @@ public class Item : MonoBehaviour
     //改变数据
     public void ChangeTheItemData(ItemData id)
     {
-        string temp_name = id.名字;
-        string temp_type = id.类型;
-        MyData.名字 = temp_name;
-        MyData.类型 = temp_type;
+        MyData.名字 = id.名字;
+        MyData.类型 = id.类型;
         NameText.text = MyData.名字;
     }
     //还原位置

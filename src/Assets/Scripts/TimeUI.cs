@@ -27,7 +27,7 @@ public class TimeUI : MonoBehaviour
     private void ChangenowTime(int num)
     {
         nowTime = num;
-        ChangeImage.fillAmount = ((float)nowTime / (float)MaxTime);
+        ChangeImage.fillAmount = (float)nowTime / MaxTime;
         if (nowTime == 0)
         {
             Debug.Log("时间到了，输了");
