@@ -7,7 +7,7 @@ public class Float : MonoBehaviour
     private float speed = 0.1f;
     private bool canMove;
     private Vector3 pos;
-    private float angeSpeed;
+    private float angleSpeed;
     // Start is called before the first frame update
     void Start()
     {
@@ -26,7 +26,7 @@ public class Float : MonoBehaviour
             speed += Time.deltaTime;
             pos.Set(MyMoveMode.x.Evaluate(speed), MyMoveMode.y.Evaluate(speed), 0);
             transform.position += pos;
-            transform.Rotate(Vector3.forward * angeSpeed);
+            transform.Rotate(Vector3.forward * angleSpeed);
         }
     }
     //设置数据
@@ -36,7 +36,7 @@ public class Float : MonoBehaviour
         MySR.sprite = sp;
         SonSR.sprite = sp;
         MyMoveMode = mm;
-        angeSpeed = MyMoveMode.z.Evaluate(Random.Range(0, 1f));
+        angleSpeed = MyMoveMode.z.Evaluate(Random.Range(0, 1f));
     }
     /// <summary>
     /// 销毁自己

@@ -42,7 +42,7 @@ public class ItemControl : MonoBehaviour
         ItemFollow = Input.GetMouseButton(0);
         Up = Input.GetMouseButtonUp(0);
         MoveItem();
-        MosseUp();
+        MouseUp();
     }
     /// <summary>
     /// 设置数据
@@ -66,7 +66,7 @@ public class ItemControl : MonoBehaviour
     /// <summary>
     /// 松开按键
     /// </summary>
-    private void MosseUp()
+    private void MouseUp()
     {
         if (Up)
         {

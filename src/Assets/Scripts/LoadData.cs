@@ -26,13 +26,13 @@ public class LoadData : MonoBehaviour
     /// </summary>
     void Load()
     {
-        JsonData _d1 = JsonMapper.ToObject(Resources.Load(AllString.OcName).ToString());
+        JsonData jsonData = JsonMapper.ToObject(Resources.Load(AllString.OcName).ToString());
 
-        for (int a = 0; a < _d1.Count; a++)
+        for (int a = 0; a < jsonData.Count; a++)
         {
             ItemData temp = new ItemData();
-            temp.名字 = _d1[a]["名字"].ToString();
-            temp.类型 = _d1[a]["类型"].ToString();
+            temp.名字 = jsonData[a]["名字"].ToString();
+            temp.类型 = jsonData[a]["类型"].ToString();
             AllData.Add(temp);
         }
     }
